@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class Enums 
+{
+	public enum Module
+	{
+		NULL,
+		POWERPLANT1,
+		POWERPLANT2,
+		POWERDIST,
+		ANN,
+		STORAGECONTROL,
+		BATTERY1,
+		BATTERY2,
+		BATTERY3,
+		BATTERY4,
+		HELP = 7, 
+		COMM, 
+		RADAR,
+		SHIELDMONITOR,
+		CRYOCHAMBER1,
+		CRYOCHAMBER2,
+		CRYOCHAMBER3,
+		STATISTICS,
+		PLANT,
+		BIOMONITOR
+	}
+
+	public enum Action
+	{
+		NULL,
+		UPGRADE,
+		REPAIR, 
+		MCHECK
+	}
+	
+	public enum Tab
+	{
+		NULL,
+		INFO,
+		MCHECK
+	}
+}
