@@ -1,10 +1,13 @@
 // Plays Unity's part: loads the scene, then reads typed commands and prints what the screen shows after each.
 using System;
 using System.Globalization;
+using UnityEngine;
 
 public static class Program {
 
-	public static void Main () {
+	// -screen-width and -screen-height set the screen's size, as they do for a Unity player
+	public static void Main (string[] args) {
+		Screen.SetResolution(Option(args, "-screen-width", Screen.width), Option(args, "-screen-height", Screen.height), true);
 		Scene scene = Scene.Load();
 		Console.Write(scene.Show());
 		string line;
@@ -28,5 +31,10 @@ public static class Program {
 			Console.Write(scene.Show());
 		}
 		scene.Quit();
+	}
+
+	private static int Option (string[] args, string name, int otherwise) {
+		int at = Array.IndexOf(args, name);
+		return at >= 0 && at + 1 < args.Length ? int.Parse(args[at + 1]) : otherwise;
 	}
 }

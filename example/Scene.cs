@@ -69,6 +69,12 @@ public class Scene {
 			return "  [button]";
 		case Animator animator:
 			return string.Concat(animator.parameters.Select(parameter => "  " + parameter.Key + "=" + parameter.Value));
+		case AudioSource audio:
+			return "  audio " + (audio.isPlaying ? "playing" : "silent") + (audio.oneShotClip != null ? ", played " + audio.oneShotClip.name : "") + ", volume " + audio.volume;
+		case Camera camera:
+			return "  camera rect " + camera.rect;
+		case Transform transform:
+			return transform.rotation.Equals(Quaternion.identity) ? "" : "  rotation " + transform.rotation;
 		default:
 			return "";
 		}
@@ -129,6 +135,17 @@ public class Scene {
 
 	// the scene, its fields set as the inspector would
 	private void Build () {
+		GameObject camera = Add("Main Camera", null);
+		camera.tag = "MainCamera";
+		camera.transform.rotation = new Quaternion(0.258819f, 0f, 0f, 0.9659258f);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<CameraManager>();
+		Add("BillBoard", null).AddComponent<BillBoard>();
+
+		SoundManager sound = Add("SoundManager", null).AddComponent<SoundManager>();
+		sound.audioAmbient = Add("audioAmbient", sound.transform).AddComponent<AudioSource>();
+		sound.alarm1 = Add("alarm1", sound.transform).AddComponent<AudioSource>();
+
 		NavigationManager nav = Add("NavigationManager", null).AddComponent<NavigationManager>();
 		GameManager game = Add("GameManager", null).AddComponent<GameManager>();
 		Transform canvas = Add("Canvas", null).transform;
@@ -161,6 +178,8 @@ public class Scene {
 		game.btnModule = btnModule.ToArray();
 
 		nav.pnlAlarm = Add("pnlAlarm", canvas);
+		nav.tileAlarm = Blank("tileAlarm", 3);
+		nav.imgAlarm = Enumerable.Range(0, 5).Select(room => AddImage("imgAlarm" + room, nav.pnlAlarm.transform, nav.tileAlarm[0])).ToArray();
 		nav.pnlLog = Add("pnlLog", canvas);
 		game.txtLog = AddText("txtLog", nav.pnlLog.transform);
 

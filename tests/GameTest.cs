@@ -46,7 +46,8 @@ public abstract class GameTest : IDisposable {
 	}
 
 	protected string Sprite (string name) {
-		return scene.Find(name).GetComponent<Image>().overrideSprite.name;
+		Image image = scene.Find(name).GetComponent<Image>();
+		return (image.overrideSprite != null ? image.overrideSprite : image.sprite).name;
 	}
 
 	protected void AssertResources (string point, string component, string memory) {

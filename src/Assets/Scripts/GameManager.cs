@@ -152,7 +152,25 @@ public class GameManager : MonoBehaviour {
 		foreach (ModuleScript mod in modules.Values)
 			if (mod.maintainable)
 				mod.UpdateReliability(Random.Range(0, 2));
+		UpdateAlarms();
 		UpdateResources();
+	}
+
+	// a room with a broken module blinks its alarm light, and the alarm sounds while any is broken
+	private void UpdateAlarms () {
+		bool anyBroken = false;
+		for (int room = 0; room < rooms.Length; room++) {
+			bool broken = System.Array.Exists(rooms[room], id => modules[id].reliability == 0);
+			if (broken)
+				NavigationManager.instance.SoundAlarm(room);
+			else
+				NavigationManager.instance.TurnOffAlarm(room);
+			anyBroken |= broken;
+		}
+		if (anyBroken)
+			SoundManager.instance.PlayAlarm1();
+		else
+			SoundManager.instance.StopAlarm1();
 	}
 
 	public void HideDetailPanels () {
