@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -9,9 +10,13 @@ using Xunit;
 // A fresh game in the scene that example/ builds, played by clicks and ticks.
 public abstract class GameTest : IDisposable {
 
+	// the tests' own saved keys, never the player's
+	protected static readonly string prefsFile = Path.GetTempFileName();
+
 	protected Scene scene;
 
 	protected GameTest () {
+		PlayerPrefs.path = prefsFile;
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.InitState(7);
 	}
@@ -20,8 +25,16 @@ public abstract class GameTest : IDisposable {
 		scene = Scene.Load();
 	}
 
+	// quits, then starts the program anew: its keys come from the saved file
+	protected void Restart () {
+		scene.Quit();
+		PlayerPrefs.path = prefsFile;
+		Load();
+	}
+
 	public void Dispose () {
 		scene?.Quit();
+		File.Delete(prefsFile);
 	}
 
 	protected void Click (params string[] names) {

@@ -66,6 +66,7 @@ public class GameManager : MonoBehaviour {
 	public static GameManager instance = null;
 
 	private Dictionary<string, ModuleScript> modules = new Dictionary<string, ModuleScript>();
+	private List<System.Action> moduleSavers = new List<System.Action>();
 	private Dictionary<string, Animator> anims = new Dictionary<string, Animator>();
 	private Dictionary<string, bool> animStates = new Dictionary<string, bool>();
 	private ModuleScript ann;
@@ -82,27 +83,73 @@ public class GameManager : MonoBehaviour {
 			//Then destroy this. This enforces our singleton pattern, meaning there can only ever be one instance of a GameManager.
 			Destroy(gameObject);
 
-		ann = new AnnScript().mod;
-		AddModule(ann);
-		for (int no = 1; no <= 2; no++)
-			AddModule(new PowerPlantScript(no).mod);
-		AddModule(new PowerDistScript().mod);
-		AddModule(new StorageControlScript().mod);
-		for (int no = 1; no <= 4; no++)
-			AddModule(new BatteryScript(no).mod);
-		AddModule(new BioMonitorScript().mod);
-		for (int no = 1; no <= 3; no++)
-			AddModule(new CryoChamberScript(no).mod);
-		AddModule(new PlantationScript().mod);
-		AddModule(new O2GeneratorScript().mod);
-		AddModule(new CO2ReclaimerScript().mod);
+		AnnScript annScript = new AnnScript();
+		ann = annScript.mod;
+		AddModule(ann, annScript.SaveUserData);
+		for (int no = 1; no <= 2; no++) {
+			PowerPlantScript powerPlant = new PowerPlantScript(no);
+			AddModule(powerPlant.mod, powerPlant.SaveUserData);
+		}
+		PowerDistScript powerDist = new PowerDistScript();
+		AddModule(powerDist.mod, powerDist.SaveUserData);
+		StorageControlScript storageControl = new StorageControlScript();
+		AddModule(storageControl.mod, storageControl.SaveUserData);
+		for (int no = 1; no <= 4; no++) {
+			BatteryScript battery = new BatteryScript(no);
+			AddModule(battery.mod, battery.SaveUserData);
+		}
+		BioMonitorScript bioMonitor = new BioMonitorScript();
+		AddModule(bioMonitor.mod, bioMonitor.SaveUserData);
+		for (int no = 1; no <= 3; no++) {
+			CryoChamberScript cryoChamber = new CryoChamberScript(no);
+			AddModule(cryoChamber.mod, cryoChamber.SaveUserData);
+		}
+		PlantationScript plantation = new PlantationScript();
+		AddModule(plantation.mod, plantation.SaveUserData);
+		O2GeneratorScript o2Generator = new O2GeneratorScript();
+		AddModule(o2Generator.mod, o2Generator.SaveUserData);
+		CO2ReclaimerScript co2Reclaimer = new CO2ReclaimerScript();
+		AddModule(co2Reclaimer.mod, co2Reclaimer.SaveUserData);
 
-		point = 1000;
-		component = 1000;
+		SettingManager setting = new SettingManager();
+		modules["POWERPLANT1"].desc = setting.powerPlantDesc;
+		modules["POWERPLANT2"].desc = setting.powerPlantDesc;
+
+		LoadUserData();
 	}
 
-	private void AddModule (ModuleScript mod) {
+	private void AddModule (ModuleScript mod, System.Action saveUserData) {
 		modules.Add(mod.id, mod);
+		moduleSavers.Add(saveUserData);
+	}
+
+	private void LoadUserData () {
+		string key;
+
+		key = "POINT";
+		if (PlayerPrefs.HasKey(key)) {
+			point = PlayerPrefs.GetFloat(key);
+		} else {
+			point = 1000;
+			PlayerPrefs.SetFloat(key, point);
+		}
+		key = "COMPONENT";
+		if (PlayerPrefs.HasKey(key)) {
+			component = PlayerPrefs.GetInt(key);
+		} else {
+			component = 1000;
+			PlayerPrefs.SetInt(key, component);
+		}
+	}
+
+	// on quitting: the modules, the resources and the sound levels are kept for the next start
+	void OnApplicationQuit () {
+		foreach (System.Action saveUserData in moduleSavers)
+			saveUserData();
+		PlayerPrefs.SetFloat("POINT", point);
+		PlayerPrefs.SetInt("COMPONENT", component);
+		SoundManager.instance.SaveSoundSettings();
+		PlayerPrefs.Save();
 	}
 
 	void Start () {

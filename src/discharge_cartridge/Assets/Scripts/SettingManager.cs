@@ -8,7 +8,7 @@ public class SettingManager
 
     public SettingManager()
     {
-        string sr = File.ReadAllText(Application.dataPath + "\\rules.xml");
+        string sr = File.ReadAllText(Application.dataPath + "/rules.xml");
         using (XmlReader reader = XmlReader.Create(new StringReader(sr)))
         {
             string element = "null";
