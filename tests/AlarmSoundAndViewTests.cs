@@ -54,12 +54,15 @@ public class AlarmSoundAndViewTests : GameTest {
 		SoundManager.instance.UpdateMusicVolume();
 		Assert.Equal(0.8f, music.volume);
 
-		SoundManager.instance.PlaySound("click");
+		// one audio source of the SoundManager's own plays every effect
+		AudioSource effects = Audio("SoundManager");
 		SoundManager.instance.PlaySound("missing");
-		AudioSource[] effects = scene.Find("SoundManager").GetComponents<AudioSource>();
-		Assert.Equal("click", effects[0].oneShotClip.name);
-		Assert.Equal(0.5f, effects[0].volume);
-		Assert.Null(effects[1].oneShotClip);
+		Assert.Null(effects.oneShotClip);
+		SoundManager.instance.PlaySound("click");
+		SoundManager.instance.PlaySound("click");
+		Assert.Equal("click", effects.oneShotClip.name);
+		Assert.Equal(0.5f, effects.volume);
+		Assert.Single(scene.Find("SoundManager").GetComponents<AudioSource>());
 	}
 
 	[Theory]

@@ -31,6 +31,11 @@ public class StartAndRoomsTests : GameTest {
 	}
 
 	[Fact]
+	public void TheModuleEnumTellsEveryModuleApart () {
+		Assert.Equal(System.Enum.GetNames(typeof(Enums.Module)).Length, System.Enum.GetValues(typeof(Enums.Module)).Cast<int>().Distinct().Count());
+	}
+
+	[Fact]
 	public void MovingBetweenRoomsSwitchesTheViewAndKeepsEachAnimation () {
 		Load();
 		Click("btnNav0");

@@ -14,7 +14,7 @@ public class Enums
 		BATTERY2,
 		BATTERY3,
 		BATTERY4,
-		HELP = 7, 
+		HELP, 
 		COMM, 
 		RADAR,
 		SHIELDMONITOR,

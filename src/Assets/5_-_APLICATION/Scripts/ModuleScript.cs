@@ -595,6 +595,7 @@ public class ModuleScript {
 				power = 1;
 				// Assumption: System restarted is system with 100% reliability
 				reliability = 100;
+				lowReliability=false;
 				GameManager.instance.UpdateAnnMemory (-startMemory);
 				GameManager.instance.UpdateLog (title+" restart is completed.");
 				GameManager.instance.UpdateAnim (id, true);

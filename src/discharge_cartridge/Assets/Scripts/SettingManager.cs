@@ -23,6 +23,9 @@ public class SettingManager
                                 break;
                         }
                         break;
+                    case XmlNodeType.EndElement:
+                        element = "null";
+                        break;
                     case XmlNodeType.Text:
                         switch (element)
                         {

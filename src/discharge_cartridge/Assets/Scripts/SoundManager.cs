@@ -26,12 +26,14 @@ public class SoundManager : MonoBehaviour
 
         //If instance already exists and it's not this:
         else if (instance != this)
-
+        {
             //Then destroy this. This enforces our singleton pattern, meaning there can only ever be one instance of a SoundManager.
             Destroy(gameObject);
+            return;
+        }
 
         LoadSoundSettings();
-        audioSource = new AudioSource();
+        audioSource = gameObject.AddComponent<AudioSource>();
         audioAmbient.volume = levelMusic;
         audioAmbient.Play();
     }
@@ -48,9 +50,8 @@ public class SoundManager : MonoBehaviour
 
     public void PlaySound(string name)
     {
-        AudioSource temp = gameObject.AddComponent<AudioSource>();
-        temp.volume = levelSound;
-        temp.PlayOneShot((AudioClip)Resources.Load("Audio/"+ name));
+        audioSource.volume = levelSound;
+        audioSource.PlayOneShot((AudioClip)Resources.Load("Audio/"+ name));
     }
 
     public void PlayAlarm1()
